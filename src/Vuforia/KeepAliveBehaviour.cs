@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+namespace Vuforia
+{
+    [RequireComponent(typeof(QCARBehaviour))]
+    public class KeepAliveBehaviour : KeepAliveAbstractBehaviour
+    {
+    }
+}

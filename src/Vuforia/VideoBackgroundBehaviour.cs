@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Vuforia
+{
+    [RequireComponent(typeof (Camera))]
+    public class VideoBackgroundBehaviour : VideoBackgroundAbstractBehaviour
+    {
+    }
+}
