@@ -124,7 +124,7 @@ public class ARSceneTests
 	}
 
 	[Fact]
-	public void J15_J16_the_photo_is_saved_previewed_and_shared_with_its_path()
+	public void J15_the_photo_sounds_the_shutter_is_saved_to_the_album_and_previewed_after_a_second()
 	{
 		App.Start(1);
 		App.Do("click paizhao_but");
@@ -134,17 +134,25 @@ public class ARSceneTests
 		App.Do("wait 0.5");
 		demo1 ui = App.Get("demo1").GetComponent<demo1>();
 		Assert.Equal(137, File.ReadAllBytes(ui.path_android)[0]);
+		Assert.StartsWith(Application.persistentDataPath, ui.path_android);
 		Assert.False(App.Shown("pic_sence"));
 		App.Do("wait 0.6");
 		Assert.True(App.Shown("pic_sence"));
 		Assert.Equal("picshot", ui.pic.mainTexture.name);
-		App.Do("click fenxiang_but");
-		string result = App.Out.Substring(App.Out.IndexOf("share result :")).Split('\n')[1];
-		Assert.Equal(ui.path_android, (string)JsonMapper.ToObject(result)["image"]);
-		Assert.True(App.Shown("pic_forward"));
-		App.Do("click paizhao_but", "wait 1.2", "click guanbi_but");
+		App.Do("click guanbi_but");
 		Assert.False(App.Shown("pic_sence"));
 		Assert.True(App.Shown("pic_forward"));
+	}
+
+	[Fact]
+	public void J16_the_share_menu_gets_the_saved_image_path_and_the_result_is_printed()
+	{
+		App.Start(1);
+		App.Do("click paizhao_but", "wait 1.2", "click fenxiang_but");
+		string result = App.Out.Substring(App.Out.IndexOf("share result :")).Split('\n')[1];
+		Assert.Equal(App.Get("demo1").GetComponent<demo1>().path_android, (string)JsonMapper.ToObject(result)["image"]);
+		Assert.True(App.Shown("pic_forward"));
+		Assert.False(App.Shown("pic_sence"));
 	}
 
 	[Fact]
