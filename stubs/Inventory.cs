@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class InvBaseItem
 {
-	public enum Slot { None, Weapon, Shield, Body, Head, Hands, Feet }
+	public enum Slot { None, Weapon, Shield, Head }
 
 	public int id16;
 	public string name;

@@ -6,11 +6,11 @@ using UnityEngine;
 
 namespace cn.sharesdk.unity3d
 {
-	public enum ResponseState { Begin, Success, Fail, Cancel }
+	public enum ResponseState { Success = 1, Fail, Cancel }
 
 	public enum PlatformType { Any = 0 }
 
-	public enum MenuArrowDirection { MenuArrowDirectionUp = 1, MenuArrowDirectionDown = 2, MenuArrowDirectionLeft = 4, MenuArrowDirectionRight = 8, MenuArrowDirectionAny = 15 }
+	public enum MenuArrowDirection { MenuArrowDirectionUp = 1 }
 
 	public delegate void ShareResultEvent (ResponseState state, PlatformType type, Hashtable shareInfo, Hashtable error, bool end);
 

@@ -46,7 +46,7 @@ namespace Vuforia
 
 	public class TrackableBehaviour : MonoBehaviour
 	{
-		public enum Status { NOT_FOUND = -1, UNKNOWN, UNDEFINED, DETECTED, TRACKED, EXTENDED_TRACKED }
+		public enum Status { NOT_FOUND = -1, DETECTED = 2, TRACKED, EXTENDED_TRACKED }
 
 		public string TrackableName;
 		Status mStatus = Status.NOT_FOUND;
@@ -102,7 +102,7 @@ namespace Vuforia
 
 	public class CameraDevice
 	{
-		public enum FocusMode { FOCUS_MODE_NORMAL, FOCUS_MODE_TRIGGERAUTO, FOCUS_MODE_CONTINUOUSAUTO, FOCUS_MODE_INFINITY, FOCUS_MODE_MACRO }
+		public enum FocusMode { FOCUS_MODE_NORMAL, FOCUS_MODE_CONTINUOUSAUTO = 2 }
 
 		public static readonly CameraDevice Instance = new CameraDevice();
 
