@@ -37,7 +37,8 @@ public static class Host
 			for (int i = (int)Math.Round(float.Parse(a[1]) / Engine.frameTime); i > 0 && !Engine.quit; i--) Engine.Frame();
 			return;
 		case "click":
-			if (Get(a[1]).activeInHierarchy) Get(a[1]).SendMessage("OnClick");
+			GameObject button = Get(a[1]);
+			if (button.activeInHierarchy) button.SendMessage("OnClick");
 			else Console.WriteLine(a[1] + " is not shown");
 			break;
 		case "tap":
@@ -105,7 +106,10 @@ public static class Host
 	static TrackableBehaviour Target (string name)
 	{
 		foreach (GameObject go in Engine.objects)
-			if (go.GetComponent<TrackableBehaviour>() && go.GetComponent<TrackableBehaviour>().TrackableName == name) return go.GetComponent<TrackableBehaviour>();
+		{
+			TrackableBehaviour target = go.GetComponent<TrackableBehaviour>();
+			if (target && target.TrackableName == name) return target;
+		}
 		throw new ArgumentException("no target " + name);
 	}
 

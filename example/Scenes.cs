@@ -146,8 +146,11 @@ public static class Scenes
 			GameObject cameras = Obj(a + "_cameras", targets[i], true, x, 0);
 			Set(page, "cameras", cameras);
 			for (int c = 1; c <= 4; c++)
-				Shape(a + "_cube" + c, cameras, true, x + (c % 2 == 0 ? 3 : -3), c > 2 ? 3 : -3).AddComponent<is_render>();
-			for (int c = 1; c <= 4; c++) Set(page, "cube0" + c, Get(a + "_cube" + c));
+			{
+				GameObject cube = Shape(a + "_cube" + c, cameras, true, x + (c % 2 == 0 ? 3 : -3), c > 2 ? 3 : -3);
+				cube.AddComponent<is_render>();
+				Set(page, "cube0" + c, cube);
+			}
 			Set(page, "plane_red", Shape(a + "_red", targets[i], false, x, 0));
 			Set(page, "plane_green", Shape(a + "_green", targets[i], false, x, 0));
 			GameObject gl = Shape(a + "_page", targets[i], false, x, 0);
@@ -264,6 +267,4 @@ public static class Scenes
 		MethodInfo add = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(typeof(Manger).Assembly.GetType(type));
 		return (Component)add.Invoke(go, null);
 	}
-
-	static GameObject Get (string name) { return Host.Get(name); }
 }

@@ -111,7 +111,10 @@ namespace UnityEngine
 			get
 			{
 				foreach (GameObject go in Engine.objects)
-					if (go.tag == "MainCamera" && go.activeInHierarchy && go.GetComponent<Camera>() && go.GetComponent<Camera>().enabled) return go.GetComponent<Camera>();
+				{
+					Camera camera = go.GetComponent<Camera>();
+					if (go.tag == "MainCamera" && go.activeInHierarchy && camera && camera.enabled) return camera;
+				}
 				return null;
 			}
 		}
