@@ -42,10 +42,12 @@ public static class Host
 			else Console.WriteLine(a[1] + " is not shown");
 			break;
 		case "tap":
+			Vector3 at = a.Length > 1 ? OnScreen(Get(a[1])) : new Vector3(Screen.width / 2, Screen.height / 2, 0);
 			Input.mouseButtonDown = true;
-			Input.touches.Add(new Touch { position = new Vector2(Screen.width / 2, Screen.height / 2), phase = TouchPhase.Began });
-			Gui(EventType.MouseDown, Screen.width / 2);
-			Gui(EventType.MouseUp, Screen.width / 2);
+			Input.mousePosition = at;
+			Input.touches.Add(new Touch { position = new Vector2(at.x, at.y), phase = TouchPhase.Began });
+			Gui(EventType.MouseDown, at.x);
+			Gui(EventType.MouseUp, at.x);
 			break;
 		case "swipe":
 			Gui(EventType.MouseDown, float.Parse(a[1]));
@@ -94,6 +96,16 @@ public static class Host
 	static void Gui (EventType type, float x)
 	{
 		Engine.events.Add(new Event { type = type, mousePosition = new Vector2(x, Screen.height / 2) });
+	}
+
+	// Where the main camera shows the object, in pixels from the bottom left.
+	static Vector3 OnScreen (GameObject go)
+	{
+		Matrix4x4 m = Camera.main.projectionMatrix * Camera.main.worldToCameraMatrix;
+		Vector3 p = go.transform.position;
+		float[] clip = new float[4];
+		for (int r = 0; r < 4; r++) clip[r] = m[r, 0] * p.x + m[r, 1] * p.y + m[r, 2] * p.z + m[r, 3];
+		return new Vector3((clip[0] / clip[3] + 1) * Screen.width / 2, (clip[1] / clip[3] + 1) * Screen.height / 2, 0);
 	}
 
 	public static GameObject Get (string name)

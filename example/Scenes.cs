@@ -1,7 +1,7 @@
 // The scene data that Unity's scene files would hold, for the host: objects, names, hierarchy, public
 // field values and placeholder art (blank textures, silent clips, animation clips whose lengths follow
-// the frame range in their names at 30 frames a second). Every object stands away from the origin, since
-// the scripts' rays run from the origin to their own position; what a tap must hit has a collider.
+// the frame range in their names at 30 frames a second). Every object stands 100 in front of the AR
+// camera at the origin, in its view; what a tap must hit has a collider.
 using System;
 using System.Reflection;
 using System.Text.RegularExpressions;

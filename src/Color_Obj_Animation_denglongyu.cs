@@ -26,13 +26,12 @@ public class Color_Obj_Animation_denglongyu : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)){
 		
 				
-				// The ray goes from the world origin through this object's position, not from the
-				// touch point. Any collider on that line counts as a hit.
-				Ray ray = new Ray(Vector3.zero, transform.position);
+				// The ray goes from the camera through the touch point. Only a hit on obj counts.
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				
 				RaycastHit hit;
 				
-				if(Physics.Raycast(ray,out hit)){
+				if(Physics.Raycast(ray,out hit)&&hit.transform.IsChildOf(obj.transform)){
 					if(obj.tag == "denglongyu"  ){
 					
 						obj.animation.Play("denglongyu50-380");

@@ -24,11 +24,11 @@ public class Color_Obj_Animation_eyu : MonoBehaviour{
 		if(Input.GetMouseButtonDown(0)){
 		
 				
-				Ray ray = new Ray(Vector3.zero, transform.position);
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				
 				RaycastHit hit;
 				
-				if(Physics.Raycast(ray,out hit)){
+				if(Physics.Raycast(ray,out hit)&&hit.transform.IsChildOf(obj.transform)){
 					if(obj.tag == "eyu"  ){
 					
 						obj.animation.Play("eyu40-205");

@@ -26,13 +26,12 @@ public class Color_Obj_Animation_gongji : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)){
 		
 				
-				// The ray comes from the world origin toward this object, so where the touch lands
-				// does not matter.
-				Ray ray = new Ray(Vector3.zero, transform.position);
+				// The ray goes from the camera through the touch point. Only a hit on obj counts.
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				
 				RaycastHit hit;
 				
-				if(Physics.Raycast(ray,out hit)){
+				if(Physics.Raycast(ray,out hit)&&hit.transform.IsChildOf(obj.transform)){
 					if(obj.tag == "gongji"  ){
 					
 						obj.animation.Play("gongji24-299");

@@ -23,9 +23,9 @@ public class Color_Obj_Animation_guifuquan : MonoBehaviour {
 		
 		if(Input.GetMouseButtonDown(0))
 		{
-			Ray ray = new Ray(Vector3.zero,transform.position);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
-			if(Physics.Raycast(ray,out hit)&&(obj.tag =="guifuquan"))
+			if(Physics.Raycast(ray,out hit)&&hit.transform.IsChildOf(obj.transform)&&(obj.tag =="guifuquan"))
 			{
 				obj.animation.Play ("guifuquan1-150");
 				audio.PlayOneShot(dj);

@@ -20,10 +20,10 @@ public class Color_Obj_Animation_maomaochong : MonoBehaviour {
 		
 		if(Input.GetMouseButtonDown(0))
 		{
-			// Only the tag gates the tap; the ray does not follow the touch point.
-			Ray ray = new Ray(Vector3.zero,transform.position);
+			// The ray follows the touch point: a hit on obj counts, and the tag gates the tap.
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
-			if(Physics.Raycast(ray,out hit)&&(obj.tag =="maomaochong"))
+			if(Physics.Raycast(ray,out hit)&&hit.transform.IsChildOf(obj.transform)&&(obj.tag =="maomaochong"))
 			{
 				obj.animation.Play ("maomaochong81-446");
 			}

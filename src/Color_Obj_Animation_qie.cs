@@ -22,10 +22,10 @@ public class Color_Obj_Animation_qie : MonoBehaviour {
 		
 		if(Input.GetMouseButtonDown(0))
 		{
-			// Only the tag gates the tap; the ray does not follow the touch point.
-			Ray ray = new Ray(Vector3.zero,transform.position);
+			// The ray follows the touch point: a hit on obj counts, and the tag gates the tap.
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
-			if(Physics.Raycast(ray,out hit)&&(obj.tag =="qie"))
+			if(Physics.Raycast(ray,out hit)&&hit.transform.IsChildOf(obj.transform)&&(obj.tag =="qie"))
 			{
 				obj.animation.Play ("qie30-310");
 				BingKuai.animation.Play("bingkuai45-300");

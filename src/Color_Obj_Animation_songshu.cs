@@ -20,9 +20,9 @@ public class Color_Obj_Animation_songshu : MonoBehaviour {
 		
 		if(Input.GetMouseButtonDown(0))
 		{
-			Ray ray = new Ray(Vector3.zero,transform.position);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
-			if(Physics.Raycast(ray,out hit)&&(obj.tag =="songshu"))
+			if(Physics.Raycast(ray,out hit)&&hit.transform.IsChildOf(obj.transform)&&(obj.tag =="songshu"))
 			{
 				obj.animation.Play ("songshu36-200");
 			}

@@ -26,10 +26,10 @@ public class Color_Obj_Animation_xiaolongxia : MonoBehaviour {
 		}
 		//如果单击鼠标左键
 		if(Input.GetMouseButtonDown(0)){
-			Ray ray = new Ray(Vector3.zero, transform.position);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			//判断是否单击了模型，如果单击模型则播放动画
-			if (Physics.Raycast(ray, out hit)) {
+			if (Physics.Raycast(ray, out hit) && hit.transform.IsChildOf(obj.transform)) {
 				// Only the idle tag allows a tap. The tag is then set to "Player", so further taps
 				// are ignored until the tap clip finishes.
 				if(obj.tag=="xiaolongxia"){

@@ -25,10 +25,10 @@ public class Color_Obj_Animation_yezhu : MonoBehaviour {
 		}
 		//如果单击鼠标左键
 		if(Input.GetMouseButtonDown(0)){
-			Ray ray = new Ray(Vector3.zero, transform.position);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			//判断是否单击了模型，如果单击模型则播放动画
-			if (Physics.Raycast(ray, out hit)) {
+			if (Physics.Raycast(ray, out hit) && hit.transform.IsChildOf(obj.transform)) {
 				// A tap is accepted only in the idle state. "Player" blocks repeats until the tap
 				// clip ends.
 				if(obj.tag=="yezhu"){

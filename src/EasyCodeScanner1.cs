@@ -107,7 +107,7 @@ public static string requestStr1;
 			second_log1 = System.DateTime.Now.Second;
 		}
 		
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			quit();
 			pd_time = false;
@@ -127,7 +127,7 @@ public static string requestStr1;
 	private void quit()
 	{
 		second_log = System.DateTime.Now.Second;
-		if(second_log>second_log1)
+		if(second_log!=second_log1)
 		{
 			Application.Quit() ;
 		}else{

@@ -123,11 +123,11 @@ public class denglongyu : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)){
 		
 				
-				Ray ray = new Ray(Vector3.zero, transform.position);
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				
 				RaycastHit hit;
 				
-				if(Physics.Raycast(ray,out hit)){
+				if(Physics.Raycast(ray,out hit)&&hit.transform.IsChildOf(obj.transform)){
 					if(obj.tag == "denglongyu"  ){
 					
 						obj.animation.Play("denglongyu50-380");
@@ -180,6 +180,7 @@ public class denglongyu : MonoBehaviour {
 		
 		// The full screen is read into a new RGB24 texture each time. For example, at 1920x1080
 		// that is about 6.2 MB.
+		if(tex != null) Destroy(tex);
 		tex = new Texture2D(width, height, TextureFormat.RGB24,false);
 		tex.ReadPixels(new Rect(0,0,width,height),0,0,true);
 		tex.Apply();

@@ -115,11 +115,11 @@ public class eyu : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)){
 		
 				
-				Ray ray = new Ray(Vector3.zero, transform.position);
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				
 				RaycastHit hit;
 				
-				if(Physics.Raycast(ray,out hit)){
+				if(Physics.Raycast(ray,out hit)&&hit.transform.IsChildOf(obj.transform)){
 					if(obj.tag == "eyu"  ){
 					
 						obj.animation.Play("eyu40-205");
@@ -169,6 +169,7 @@ public class eyu : MonoBehaviour {
 		int width = Screen.width;
 		int height = Screen.height;
 		
+		if(tex != null) Destroy(tex);
 		tex = new Texture2D(width, height, TextureFormat.RGB24,false);
 		tex.ReadPixels(new Rect(0,0,width,height),0,0,true);
 		tex.Apply();

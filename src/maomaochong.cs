@@ -65,8 +65,9 @@ public class maomaochong : MonoBehaviour
 			pd02 = false ;
 			StartCoroutine(wait ()) ;
 		}
-		// Here red shows only when all four cubes are off screen, not when just one is.
-		if(!cu1.isRendering && !cu2.isRendering && !cu3.isRendering && !cu4.isRendering &&pd02)
+		// Red shows once when any corner cube is off screen, and again only after a reset sets
+		// pd02.
+		if((!cu1.isRendering || !cu2.isRendering || !cu3.isRendering || !cu4.isRendering) &&pd02)
 		{
 			plane_red.SetActive (true);
 			plane_green.SetActive (false);
@@ -81,10 +82,10 @@ public class maomaochong : MonoBehaviour
 		
 		if(Input.GetMouseButtonDown(0))
 		{
-			Ray ray = new Ray(Vector3.zero,transform.position);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			
-			if(Physics.Raycast(ray,out hit)&&(obj.tag =="maomaochong"))
+			if(Physics.Raycast(ray,out hit)&&hit.transform.IsChildOf(obj.transform)&&(obj.tag =="maomaochong"))
 			{
 				obj.animation.Play ("maomaochong81-446");
 				// The tag works as a latch: taps are ignored until the tap clip finishes and idle
@@ -125,6 +126,7 @@ public class maomaochong : MonoBehaviour
     int height = Screen.height;
     // A new texture is made on each capture; for example, a 1920x1080 screen gives about 6 MB in
     // RGB24.
+    if(tex != null) Destroy(tex);
     tex = new Texture2D(width, height, TextureFormat.RGB24, false);
  
     tex.ReadPixels(new Rect(0, 0, width, height), 0, 0, true); 

@@ -88,9 +88,9 @@ public class qie : MonoBehaviour
 		
 		if(Input.GetMouseButtonDown(0))
 		{
-			Ray ray = new Ray(Vector3.zero,transform.position);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
-			if(Physics.Raycast(ray,out hit)&&(obj.tag =="qie"))
+			if(Physics.Raycast(ray,out hit)&&hit.transform.IsChildOf(obj.transform)&&(obj.tag =="qie"))
 			{
 				obj.animation.Play ("qie30-310");
 				BingKuai.animation.Play("bingkuai45-300");
@@ -132,6 +132,7 @@ public class qie : MonoBehaviour
     int height = Screen.height;
     // A new texture is made on each capture; for example, a 1920x1080 screen gives about 6 MB in
     // RGB24.
+    if(tex != null) Destroy(tex);
     tex = new Texture2D(width, height, TextureFormat.RGB24, false);
  
     tex.ReadPixels(new Rect(0, 0, width, height), 0, 0, true); 

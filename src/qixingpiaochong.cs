@@ -84,10 +84,10 @@ public class qixingpiaochong : MonoBehaviour
 		}
 		if(Input.GetMouseButtonDown(0))
 		{
-			Ray ray = new Ray(Vector3.zero,transform.position);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			
-			if(Physics.Raycast(ray,out hit)&&(obj.tag =="qixingpiaochong"))
+			if(Physics.Raycast(ray,out hit)&&hit.transform.IsChildOf(obj.transform)&&(obj.tag =="qixingpiaochong"))
 			{
 				obj.animation.Play ("qixingpiaochong30-152");
 				audio.PlayOneShot(DjAudio);
@@ -128,6 +128,7 @@ public class qixingpiaochong : MonoBehaviour
     int height = Screen.height;
     // A new texture is made on each capture; for example, a 1920x1080 screen gives about 6 MB in
     // RGB24.
+    if(tex != null) Destroy(tex);
     tex = new Texture2D(width, height, TextureFormat.RGB24, false);
  
     tex.ReadPixels(new Rect(0, 0, width, height), 0, 0, true); 

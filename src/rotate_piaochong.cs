@@ -84,12 +84,11 @@ public class rotate_piaochong : MonoBehaviour {
  
 				if (last_touchpos < first_touchpos)
 				{					
-					// Shrinking stops at 0.15 or once the scale is 0.5 or less, which allows at
-					// most one step per gesture when starting below 0.55.
+					// Shrinking goes on in 0.05 steps until the scale reaches the 0.15 floor.
 					if(collider.transform.localScale.x > 0.15f && limit_small)
 					{
 						collider.transform.localScale -= new Vector3(0.05f, 0.05f, 0.05f);
-						if(collider.transform.localScale.x <= 0.5f)
+						if(collider.transform.localScale.x <= 0.15f)
 						{limit_small = false ;}
 					}
 				}

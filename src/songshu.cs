@@ -116,10 +116,10 @@ public class songshu : MonoBehaviour {
  	 	//播放动画
 		//如果单击鼠标左键
 		if(Input.GetMouseButtonDown(0)){
-			Ray ray = new Ray(Vector3.zero, transform.position);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			//判断是否单击了模型，如果单击模型则播放动画
-			if (Physics.Raycast(ray, out hit)) {
+			if (Physics.Raycast(ray, out hit) && hit.transform.IsChildOf(obj.transform)) {
 				// Only the idle tag allows a tap. "Player" blocks repeats until the tap clip ends
 				// and the idle branch restores the tag.
 				if(obj.tag=="songshu"){
@@ -167,6 +167,7 @@ public class songshu : MonoBehaviour {
 		int width = Screen.width;
 		int height = Screen.height;
 		//书页展开
+		if(tex != null) Destroy(tex);
 		tex = new Texture2D(width, height, TextureFormat.RGB24, false);
 		
 		tex.ReadPixels(new Rect(0, 0, width, height), 0, 0,true);

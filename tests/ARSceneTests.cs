@@ -24,6 +24,9 @@ public class ARSceneTests
 			Assert.NotEqual(0, page.GetMatrix("_MATRIX_MVP")[3, 2]);
 			Assert.True(App.Shown(a + "_page") && App.Shown(a + "_model"), a);
 			Assert.False(App.Shown(a + "_cameras") || App.Shown(a + "_green"), a);
+			Texture first = page.mainTexture;
+			App.Do("click congxinshibie_but", "wait 2");
+			Assert.True(first == null && App.Shown(a + "_model"), a);
 		}
 	}
 
@@ -58,7 +61,7 @@ public class ARSceneTests
 		App.Do("found gongji", "wait 2");
 		GameObject model = App.Get("gongji_model");
 		Assert.Equal("gongji0-24", model.animation.current);
-		App.Do("tap", "wait 1", "tap");
+		App.Do("tap gongji_model", "wait 1", "tap gongji_model");
 		Assert.Equal("gongji24-299", model.animation.current);
 		Assert.Equal("Player", model.tag);
 		Assert.Equal(1, Count("gongji sounds gongji_dj"));
@@ -68,6 +71,21 @@ public class ARSceneTests
 		App.Get("gongji").GetComponent<gongji>().again();
 		Assert.False(model.activeSelf);
 		Assert.True(App.Shown("gongji_cameras"));
+	}
+
+	[Fact]
+	public void J11_only_a_tap_on_the_animal_plays_its_clip()
+	{
+		App.Start(1);
+		for (int i = 0; i < 10; i++)
+		{
+			string a = Scenes.animals[i];
+			App.Do("found " + a, "wait 2", "tap");
+			Animation model = App.Get(a + "_model").animation;
+			Assert.True(model.isPlaying && model.current != taps[i], a);
+			App.Do("tap " + a + "_model");
+			Assert.Equal(taps[i], model.current);
+		}
 	}
 
 	[Fact]
@@ -96,8 +114,9 @@ public class ARSceneTests
 			string a = Scenes.animals[i];
 			App.Do("found " + a, "wait 2", "lost " + a, "wait 0.2");
 			Animation copy = App.Get(a + "_copy").animation;
-			Assert.True(copy.isPlaying && copy.current != taps[i], a);
 			App.Do("tap");
+			Assert.True(copy.isPlaying && copy.current != taps[i], a);
+			App.Do("tap " + a + "_copy");
 			Assert.Equal(taps[i], copy.current);
 		}
 	}
@@ -106,7 +125,7 @@ public class ARSceneTests
 	public void J13_a_copy_whose_tag_latches_ignores_a_second_tap()
 	{
 		App.Start(1);
-		App.Do("found xiaolongxia", "wait 2", "lost xiaolongxia", "wait 0.2", "tap", "wait 1", "tap");
+		App.Do("found xiaolongxia", "wait 2", "lost xiaolongxia", "wait 0.2", "tap xiaolongxia_copy", "wait 1", "tap xiaolongxia_copy");
 		Assert.Equal(1, Count("xiaolongxia_copy sounds xiaolongxia_dj"));
 	}
 
@@ -159,7 +178,7 @@ public class ARSceneTests
 	public void J17_re_recognise_resets_every_slot_and_back_reloads_scene_0()
 	{
 		App.Start(1);
-		App.Do("found gongji", "wait 2", "tap", "lost gongji", "wait 0.2");
+		App.Do("found gongji", "wait 2", "tap gongji_model", "lost gongji", "wait 0.2");
 		Assert.True(App.Get("gongji").audio.isPlaying);
 		App.Do("click congxinshibie_but");
 		Assert.False(App.Get("gongji").audio.isPlaying);

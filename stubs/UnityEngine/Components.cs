@@ -122,6 +122,13 @@ namespace UnityEngine
 		public Matrix4x4 projectionMatrix { get { return Matrix4x4.Perspective(fieldOfView, (float)Screen.width / Screen.height, nearClipPlane, farClipPlane); } }
 		// Camera space looks down -z.
 		public Matrix4x4 worldToCameraMatrix { get { return Matrix4x4.TranslateScale(Vector3.zero, new Vector3(1, 1, -1)) * Matrix4x4.TranslateScale(Vector3.zero - transform.position, Vector3.one); } }
+
+		// From the camera through a pixel of the screen (origin at the bottom left), along world +z.
+		public Ray ScreenPointToRay (Vector3 position)
+		{
+			float t = (float)Math.Tan(fieldOfView * Math.PI / 360);
+			return new Ray(transform.position, new Vector3((2 * position.x / Screen.width - 1) * t * Screen.width / Screen.height, (2 * position.y / Screen.height - 1) * t, 1));
+		}
 	}
 
 	public static class GL
@@ -144,6 +151,7 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public float distance;
+		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics

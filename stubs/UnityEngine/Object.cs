@@ -188,6 +188,11 @@ namespace UnityEngine
 			eulerAngles = new Vector3((eulerAngles.x + x + 360) % 360, (eulerAngles.y + y + 360) % 360, (eulerAngles.z + z + 360) % 360);
 		}
 
+		public bool IsChildOf (Transform parent)
+		{
+			return this == parent || mParent != null && mParent.IsChildOf(parent);
+		}
+
 		public Transform FindChild (string name)
 		{
 			foreach (Transform child in children)
