@@ -123,11 +123,12 @@ namespace UnityEngine
 		// Camera space looks down -z.
 		public Matrix4x4 worldToCameraMatrix { get { return Matrix4x4.TranslateScale(Vector3.zero, new Vector3(1, 1, -1)) * Matrix4x4.TranslateScale(Vector3.zero - transform.position, Vector3.one); } }
 
-		// From the camera through a pixel of the screen (origin at the bottom left), along world +z.
+		// From the camera through a pixel of the screen (origin at the bottom left), along world +z: the
+		// projection above, undone.
 		public Ray ScreenPointToRay (Vector3 position)
 		{
-			float t = (float)Math.Tan(fieldOfView * Math.PI / 360);
-			return new Ray(transform.position, new Vector3((2 * position.x / Screen.width - 1) * t * Screen.width / Screen.height, (2 * position.y / Screen.height - 1) * t, 1));
+			Matrix4x4 p = projectionMatrix;
+			return new Ray(transform.position, new Vector3((2 * position.x / Screen.width - 1) / p[0, 0], (2 * position.y / Screen.height - 1) / p[1, 1], 1));
 		}
 	}
 
