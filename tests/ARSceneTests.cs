@@ -11,7 +11,7 @@ public class ARSceneTests
 	static int Count (string text) { return Regex.Matches(App.Out, Regex.Escape(text)).Count; }
 
 	[Fact]
-	public void J10_each_page_shows_green_captures_the_screen_onto_its_page_and_swaps_in_its_animal()
+	public void each_page_shows_green_captures_the_screen_onto_its_page_and_swaps_in_its_animal()
 	{
 		App.Start(1);
 		foreach (string a in Scenes.animals)
@@ -31,7 +31,7 @@ public class ARSceneTests
 	}
 
 	[Fact]
-	public void J10_a_corner_out_of_view_shows_red_once_and_the_capture_waits_for_it()
+	public void a_corner_out_of_view_shows_red_once_and_the_capture_waits_for_it()
 	{
 		App.Start(1);
 		App.Do("view songshu_cube3 off", "wait 0.1", "found songshu", "wait 2");
@@ -44,7 +44,7 @@ public class ARSceneTests
 	}
 
 	[Fact]
-	public void J10_lost_before_the_animal_shows_resets_the_page()
+	public void lost_before_the_animal_shows_resets_the_page()
 	{
 		App.Start(1);
 		App.Do("found yezhu", "wait 0.5", "lost yezhu", "wait 2");
@@ -55,7 +55,7 @@ public class ARSceneTests
 	}
 
 	[Fact]
-	public void J11_the_animal_loops_idle_and_a_tap_plays_its_clip_and_sound_once_until_the_clip_ends()
+	public void the_animal_loops_idle_and_a_tap_plays_its_clip_and_sound_once_until_the_clip_ends()
 	{
 		App.Start(1);
 		App.Do("found gongji", "wait 2");
@@ -74,7 +74,7 @@ public class ARSceneTests
 	}
 
 	[Fact]
-	public void J11_only_a_tap_on_the_animal_plays_its_clip()
+	public void only_a_tap_on_the_animal_plays_its_clip()
 	{
 		App.Start(1);
 		for (int i = 0; i < 10; i++)
@@ -89,7 +89,7 @@ public class ARSceneTests
 	}
 
 	[Fact]
-	public void J12_Manger_selects_by_name_plays_bj_keeps_a_lost_animal_as_its_copy_and_resets_the_others()
+	public void Manger_selects_by_name_plays_bj_keeps_a_lost_animal_as_its_copy_and_resets_the_others()
 	{
 		App.Start(1);
 		App.Do("found eyu", "wait 2", "lost eyu", "wait 0.1");
@@ -106,7 +106,7 @@ public class ARSceneTests
 	}
 
 	[Fact]
-	public void J13_each_copy_loops_idle_and_reacts_to_a_tap()
+	public void each_copy_loops_idle_and_reacts_to_a_tap()
 	{
 		App.Start(1);
 		for (int i = 0; i < 10; i++)
@@ -122,7 +122,7 @@ public class ARSceneTests
 	}
 
 	[Fact]
-	public void J13_a_copy_whose_tag_latches_ignores_a_second_tap()
+	public void a_copy_whose_tag_latches_ignores_a_second_tap()
 	{
 		App.Start(1);
 		App.Do("found xiaolongxia", "wait 2", "lost xiaolongxia", "wait 0.2", "tap xiaolongxia_copy", "wait 1", "tap xiaolongxia_copy");
@@ -130,7 +130,7 @@ public class ARSceneTests
 	}
 
 	[Fact]
-	public void J14_the_scan_frame_hides_while_an_animal_or_copy_shows()
+	public void the_scan_frame_hides_while_an_animal_or_copy_shows()
 	{
 		App.Start(1);
 		Assert.True(App.Shown("kuang"));
@@ -143,7 +143,7 @@ public class ARSceneTests
 	}
 
 	[Fact]
-	public void J15_the_photo_sounds_the_shutter_is_saved_to_the_album_and_previewed_after_a_second()
+	public void the_photo_sounds_the_shutter_is_saved_to_the_album_and_previewed_after_a_second()
 	{
 		App.Start(1);
 		App.Do("click paizhao_but");
@@ -164,7 +164,7 @@ public class ARSceneTests
 	}
 
 	[Fact]
-	public void J16_the_share_menu_gets_the_saved_image_path_and_the_result_is_printed()
+	public void the_share_menu_gets_the_saved_image_path_and_the_result_is_printed()
 	{
 		App.Start(1);
 		App.Do("click paizhao_but", "wait 1.2", "click fenxiang_but");
@@ -175,7 +175,7 @@ public class ARSceneTests
 	}
 
 	[Fact]
-	public void J17_re_recognise_resets_every_slot_and_back_reloads_scene_0()
+	public void re_recognise_resets_every_slot_and_back_reloads_scene_0()
 	{
 		App.Start(1);
 		App.Do("found gongji", "wait 2", "tap gongji_model", "lost gongji", "wait 0.2");
@@ -190,7 +190,7 @@ public class ARSceneTests
 	}
 
 	[Fact]
-	public void J18_escape_closes_the_share_menu_and_a_first_touch_sets_continuous_autofocus()
+	public void escape_closes_the_share_menu_and_a_first_touch_sets_continuous_autofocus()
 	{
 		App.Start(1);
 		App.Do("click paizhao_but", "wait 1.2", "click fenxiang_but", "key Escape");
@@ -200,7 +200,7 @@ public class ARSceneTests
 	}
 
 	[Fact]
-	public void J19_a_swipe_turns_the_models_and_a_pinch_scales_one()
+	public void a_swipe_turns_the_models_and_a_pinch_scales_one()
 	{
 		App.Start(1);
 		App.Do("swipe 300 200");

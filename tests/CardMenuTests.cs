@@ -6,7 +6,7 @@ using Xunit;
 public class CardMenuTests
 {
 	[Fact]
-	public void J6_help_opens_and_closes_the_link_opens_its_url_and_quit_quits()
+	public void help_opens_and_closes_the_link_opens_its_url_and_quit_quits()
 	{
 		App.Start(2);
 		App.Do("click help_but");
@@ -21,7 +21,7 @@ public class CardMenuTests
 	}
 
 	[Fact]
-	public void J7_a_card_code_is_posted_refused_and_the_next_scan_rearmed()
+	public void a_card_code_is_posted_refused_and_the_next_scan_rearmed()
 	{
 		App.Start(2);
 		App.Do("net wifi", "click singlecard_but", "scan 1", "wait 0.5");
@@ -37,7 +37,7 @@ public class CardMenuTests
 	}
 
 	[Fact]
-	public void J7_the_card_code_is_posted_with_its_type_and_a_limit_reply_shows_its_panel()
+	public void the_card_code_is_posted_with_its_type_and_a_limit_reply_shows_its_panel()
 	{
 		var posted = App.Answering("http://127.0.0.1:18484", "该验证码已到达验证上限");
 		App.Start(2, null, "http://127.0.0.1:18484");
@@ -49,7 +49,7 @@ public class CardMenuTests
 	}
 
 	[Fact]
-	public void J7_without_network_the_network_panel_shows()
+	public void without_network_the_network_panel_shows()
 	{
 		App.Start(2);
 		App.Do("click singlecard_but");
@@ -58,7 +58,7 @@ public class CardMenuTests
 	}
 
 	[Fact]
-	public void J8_the_free_card_loads_level_7_once_the_progress_count_reaches_100()
+	public void the_free_card_loads_level_7_once_the_progress_count_reaches_100()
 	{
 		App.Start(2);
 		App.Do("click freecard_but");
@@ -70,7 +70,7 @@ public class CardMenuTests
 	}
 
 	[Fact]
-	public void J9_escape_shows_the_fading_tip_and_again_in_a_later_second_quits()
+	public void escape_shows_the_fading_tip_and_again_in_a_later_second_quits()
 	{
 		App.Start(2);
 		while (DateTime.Now.Second == 59 || DateTime.Now.Millisecond > 700) Thread.Sleep(20);

@@ -5,7 +5,7 @@ using Xunit;
 public class StartSceneTests
 {
 	[Fact]
-	public void J1_a_scanned_code_is_refused_by_the_server_stand_in()
+	public void a_scanned_code_is_refused_by_the_server_stand_in()
 	{
 		App.Start(0);
 		App.Do("net wifi", "click start_but", "scan 12345", "wait 2");
@@ -17,7 +17,7 @@ public class StartSceneTests
 	}
 
 	[Fact]
-	public void J1_a_limit_reply_shows_its_panel_and_rearms_the_scan_with_the_code_and_device_posted()
+	public void a_limit_reply_shows_its_panel_and_rearms_the_scan_with_the_code_and_device_posted()
 	{
 		List<string> posted = App.Answering("http://127.0.0.1:18483", "该验证码已到达验证上限");
 		App.Start(0, null, "http://127.0.0.1:18483");
@@ -32,7 +32,7 @@ public class StartSceneTests
 	}
 
 	[Fact]
-	public void J1_without_network_the_network_panel_shows_and_no_scanner()
+	public void without_network_the_network_panel_shows_and_no_scanner()
 	{
 		App.Start(0);
 		App.Do("click start_but");
@@ -42,7 +42,7 @@ public class StartSceneTests
 	}
 
 	[Fact]
-	public void J1_a_server_that_does_not_answer_leaves_the_panels_shut_and_the_loop_running()
+	public void a_server_that_does_not_answer_leaves_the_panels_shut_and_the_loop_running()
 	{
 		App.Start(0, null, App.Silent);
 		App.Do("net wifi", "click start_but", "scan 12345", "wait 2");
@@ -54,7 +54,7 @@ public class StartSceneTests
 	}
 
 	[Fact]
-	public void J2_enter_closes_every_panel_and_a_refused_start_does_not_load()
+	public void enter_closes_every_panel_and_a_refused_start_does_not_load()
 	{
 		App.Start(0);
 		App.Do("net wifi", "click start_but", "scan 1", "wait 2", "click enter_but");
@@ -66,7 +66,7 @@ public class StartSceneTests
 	}
 
 	[Fact]
-	public void J3_the_help_page_shows_until_closed_and_stays_closed_on_the_next_start()
+	public void the_help_page_shows_until_closed_and_stays_closed_on_the_next_start()
 	{
 		App.Start(0);
 		App.Do("wait 0.5");
@@ -80,7 +80,7 @@ public class StartSceneTests
 	}
 
 	[Fact]
-	public void J4_an_older_version_shows_the_update_dialog_whose_buttons_open_the_url_and_hide_it()
+	public void an_older_version_shows_the_update_dialog_whose_buttons_open_the_url_and_hide_it()
 	{
 		App.Start(0);
 		App.Do("wait 1.5");
@@ -92,7 +92,7 @@ public class StartSceneTests
 	}
 
 	[Fact]
-	public void J4_the_newest_version_logs_no_new_version()
+	public void the_newest_version_logs_no_new_version()
 	{
 		App.Start(0, null, App.OldVersion);
 		App.Do("wait 1.5");
@@ -101,7 +101,7 @@ public class StartSceneTests
 	}
 
 	[Fact]
-	public void J5_the_start_screen_textures_cycle_eight_and_four_times_a_second()
+	public void the_start_screen_textures_cycle_eight_and_four_times_a_second()
 	{
 		App.Start(0);
 		App.Do("wait 0.3");

@@ -8,7 +8,7 @@ public class VuforiaAndNguiTests
 	[InlineData(RuntimePlatform.Android, typeof(AndroidUnityPlayer))]
 	[InlineData(RuntimePlatform.IPhonePlayer, typeof(IOSUnityPlayer))]
 	[InlineData(RuntimePlatform.LinuxPlayer, typeof(NullUnityPlayer))]
-	public void J20_QCARBehaviour_picks_the_platform_player_and_the_factory_is_set(RuntimePlatform platform, System.Type player)
+	public void QCARBehaviour_picks_the_platform_player_and_the_factory_is_set(RuntimePlatform platform, System.Type player)
 	{
 		Application.platform = platform;
 		BehaviourComponentFactory.Instance = null;
@@ -21,7 +21,7 @@ public class VuforiaAndNguiTests
 	}
 
 	[Fact]
-	public void J21_the_handlers_show_and_hide_what_is_under_their_target()
+	public void the_handlers_show_and_hide_what_is_under_their_target()
 	{
 		App.Start(1);
 		App.Do("lost wireframe", "lost denglongyu");
@@ -35,7 +35,7 @@ public class VuforiaAndNguiTests
 	}
 
 	[Fact]
-	public void J22_with_the_tracker_on_the_mask_is_put_on_and_the_meshes_and_text_removed()
+	public void with_the_tracker_on_the_mask_is_put_on_and_the_meshes_and_text_removed()
 	{
 		App.Start(1);
 		Assert.Equal("mask", App.Get("mask").renderer.sharedMaterial.name);
@@ -46,7 +46,7 @@ public class VuforiaAndNguiTests
 	}
 
 	[Fact]
-	public void J23_EquipItems_equips_the_listed_items_warns_of_an_unknown_id_and_removes_itself()
+	public void EquipItems_equips_the_listed_items_warns_of_an_unknown_id_and_removes_itself()
 	{
 		App.Start(3);
 		GameObject character = App.Get("character");
@@ -60,7 +60,7 @@ public class VuforiaAndNguiTests
 	}
 
 	[Fact]
-	public void J24_EquipRandomItem_equips_a_random_item_of_the_first_database_on_click()
+	public void EquipRandomItem_equips_a_random_item_of_the_first_database_on_click()
 	{
 		App.Start(3);
 		InvEquipment equipment = App.Get("character").GetComponent<InvEquipment>();
@@ -78,7 +78,7 @@ public class VuforiaAndNguiTests
 	}
 
 	[Fact]
-	public void J25_a_slot_shows_its_item_and_a_click_swaps_it_with_the_held_item()
+	public void a_slot_shows_its_item_and_a_click_swaps_it_with_the_held_item()
 	{
 		App.Start(3);
 		App.Do("wait 0.1");
