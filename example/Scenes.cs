@@ -119,8 +119,8 @@ public static class Scenes
 		camera.AddComponent<Camera>();
 		camera.AddComponent<QCARBehaviour>();
 
-		GameObject[] targets = new GameObject[10], models = new GameObject[10], copies = new GameObject[10];
-		for (int i = 0; i < 10; i++)
+		GameObject[] targets = new GameObject[animals.Length], models = new GameObject[animals.Length], copies = new GameObject[animals.Length];
+		for (int i = 0; i < animals.Length; i++)
 		{
 			string a = animals[i];
 			float x = (i - 4.5f) * 20;

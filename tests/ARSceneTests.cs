@@ -77,7 +77,7 @@ public class ARSceneTests
 	public void only_a_tap_on_the_animal_plays_its_clip()
 	{
 		App.Start(1);
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < Scenes.animals.Length; i++)
 		{
 			string a = Scenes.animals[i];
 			App.Do("found " + a, "wait 2", "tap");
@@ -109,7 +109,7 @@ public class ARSceneTests
 	public void each_copy_loops_idle_and_reacts_to_a_tap()
 	{
 		App.Start(1);
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < Scenes.animals.Length; i++)
 		{
 			string a = Scenes.animals[i];
 			App.Do("found " + a, "wait 2", "lost " + a, "wait 0.2");
