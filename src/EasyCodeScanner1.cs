@@ -117,7 +117,7 @@ public static string requestStr1;
 	  if (async == null)
         return;
     Debug.Log(async.progress*100);
-    uint progress= async.progress < 0.9f ? (uint)(async.progress * 100) : (uint)100;
+    uint progress= async.progress < 0.9f ? (uint)(async.progress * 100) : 100;
     if (_nowprocess < progress)
       _nowprocess++;
     if (_nowprocess == 100)

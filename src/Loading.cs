@@ -132,7 +132,7 @@ public class Loading : MonoBehaviour {
 			return;
 		
 		Debug.Log(async.progress*100);
-		uint progress= async.progress < 0.9f ? (uint)(async.progress * 100) : (uint)100;
+		uint progress= async.progress < 0.9f ? (uint)(async.progress * 100) : 100;
 		if (_nowprocess < progress)
 			_nowprocess++;
 		if (_nowprocess == 100)
