@@ -48,8 +48,7 @@ public class IsUpdate : MonoBehaviour {
 			Debug.Log(www.error);
 		}else{
 			JsonData js=JsonMapper.ToObject(www.text);
-			JsonData js0=js["url"];//下载地址
-			update_url=(string)js0;
+			update_url=(string)js["url"];//下载地址
 					Debug.Log(www.text);
 			resquet=www.text;
 		}
