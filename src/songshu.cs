@@ -27,12 +27,12 @@ public class songshu : MonoBehaviour {
 	is_render cu3;
 	is_render cu4;
 	
-	bool pd01;
-	bool pd02;
 	/// <summary>
 	/// Both gates start true. pd01 lets one capture start per detection, and pd02 lets the red
 	/// plane show once.
 	/// </summary>
+	bool pd01;
+	bool pd02;
 	bool pd;
 	
 	public GameObject cameras;

@@ -27,12 +27,12 @@ public class xiaolongxia : MonoBehaviour {
 	is_render cu3;
 	is_render cu4;
 	
-	bool pd01;
-	bool pd02;
 	/// <summary>
 	/// pd01 allows one capture per detection, and pd02 allows one red-plane display. Both are reset
 	/// when tracking is lost or again runs.
 	/// </summary>
+	bool pd01;
+	bool pd02;
 	bool pd;
 	
 	public GameObject cameras;

@@ -26,12 +26,12 @@ public class yezhu : MonoBehaviour {
 	is_render cu3;
 	is_render cu4;
 	
-	bool pd01;
-	bool pd02;
 	/// <summary>
 	/// pd01 allows a single capture per detection, and pd02 allows a single red display. Both
 	/// return to true on reset.
 	/// </summary>
+	bool pd01;
+	bool pd02;
 	bool pd;
 	
 	public GameObject cameras;
